@@ -1,0 +1,11 @@
+using System.Windows;
+
+
+namespace Telvirex.TWS.GenericClass
+{
+     public class CGenericMediaServerFileEvent
+    {
+        public string action;
+        public string mediaDeviceId;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telvirex.TWS.GenericClass
+{
+    public class CGenericNoteEvent
+    {
+        public int NoteNumber { get; set; }
+    }
+}
