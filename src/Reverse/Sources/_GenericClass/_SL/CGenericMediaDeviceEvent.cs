@@ -59,8 +59,8 @@ namespace Telvirex.TWS.GenericClass
             }
             else
             {
-                _deviceState = ECCoState.CS_NULL;
-                _connectionState = EConnectionState.CS_NULL;
+                _deviceState = ECCoState.kCCoStateNull;
+                _connectionState = EConnectionState.kStateNone;
             }
         }
 
