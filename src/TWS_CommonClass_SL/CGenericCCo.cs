@@ -68,6 +68,7 @@ namespace Telvirex.TWS.GenericClass
                     }
                 }
 
+			    if (index == -1)
 			    for (int i=0; i<(int)cco.m_Connections.Length; i++)
 			    {
 				    if (cco.m_Connections[i] != null &&
@@ -115,7 +116,7 @@ namespace Telvirex.TWS.GenericClass
                             var connState = GetTopPriorityActiveConnectionStateForSupervisionEvent(GetConnState(retVal.m_currentState, retVal.m_connectionDirection),
                                                                                                   GetConnState(ccos[j].m_Connections[i].m_currentState, ccos[j].m_Connections[i].m_connectionDirection));
 
-                            if (connState != retVal.m_currentState)
+                            if (connState != GetConnState(retVal.m_currentState, retVal.m_connectionDirection))
                             {
                                 retVal = ccos[j].m_Connections[i];
                             }
@@ -292,6 +293,7 @@ namespace Telvirex.TWS.GenericClass
                     {
                         confIndex = i;
                         ++nbOnBase;
+                        continue;
                     }
                     weAreInAllOnHoldOrConfState &= (nbOnBase > 0 && cco.m_Connections[i] != null && cco.m_Connections[i].m_currentState == EConnectionState.kStateDropping);
             	

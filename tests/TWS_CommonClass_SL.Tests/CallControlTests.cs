@@ -58,6 +58,15 @@ namespace TWS_CommonClass_SL.Tests
             Assert.Equal(0, GetIndexOfActiveConnection(Call(Conn("a", kStateAlerting))));
         }
 
+        [Theory]
+        [InlineData(kStateDialing, kStateAlerting, 0)]
+        [InlineData(kStateAlerting, kStateDialing, 1)]
+        [InlineData(kStateDropping, kStateAlerting, 1)]
+        public void OfDialingAndAlertingTheDialingConnectionIsActive(EConnectionState first, EConnectionState second, int active)
+        {
+            Assert.Equal(active, GetIndexOfActiveConnection(Call(Conn("a", first), Conn("b", second))));
+        }
+
         [Fact]
         public void LikelyHeldConnectionIsTheHeldOneWhenTheOthersDrop()
         {
@@ -67,6 +76,15 @@ namespace TWS_CommonClass_SL.Tests
 
             Assert.False(IsOnLikelyHeldState(Call(Conn("a", kStateHeld), Conn("b", kStateHeld))));
             Assert.False(IsOnLikelyHeldState(Call(Conn("a", kStateHeld), Conn("b", kStateAlerting))));
+        }
+
+        [Theory]
+        [InlineData(kStateDialing, kStateDropping, 0)]
+        [InlineData(kStateDialing, kStateAlerting, -1)]
+        [InlineData(kStateDialing, kStateHeld, 1)]
+        public void LikelyHeldConnectionFallsBackToTheDialingOne(EConnectionState first, EConnectionState second, int likelyHeld)
+        {
+            Assert.Equal(likelyHeld, GetIndexOfLikelyHeldConnection(Call(Conn("a", first), Conn("b", second))));
         }
 
         [Fact]
@@ -96,6 +114,17 @@ namespace TWS_CommonClass_SL.Tests
 
             CGenericConnection none = Conn("x", kStateNone), dialing = Conn("y", kStateDialing);
             Assert.Same(dialing, GetActiveConnectionForSupervisionEvent(new[] { Call(none, dialing) }));
+        }
+
+        [Fact]
+        public void SupervisionCountsAKeptOutgoingAlertingConnectionAsDialing()
+        {
+            CGenericConnection outgoing = Conn("x", kStateAlerting, EConnectionDirection.kTypeOutgoing);
+            CGenericConnection dropping = Conn("y", kStateDropping), incoming = Conn("y", kStateAlerting);
+
+            Assert.Same(outgoing, GetActiveConnectionForSupervisionEvent(new[] { Call(outgoing), Call(dropping) }));
+            Assert.Same(incoming, GetActiveConnectionForSupervisionEvent(new[] { Call(outgoing), Call(incoming) }));
+            Assert.Same(outgoing, GetActiveConnectionForSupervisionEvent(new[] { Call(dropping), Call(outgoing) }));
         }
 
         [Fact]
