@@ -43,19 +43,20 @@ namespace TWS_CommonClass_SL.Tests
         [InlineData(typeof(CApplicationSharing))]
         public void EverySetterThatNotifiesRaisesItsOwnNameFirst(Type type)
         {
+            List<string> wrong = new List<string>();
             foreach (PropertyInfo property in type.GetProperties())
             {
-                // IsDeleted and RtmpConnectionId raise another name: issue 3 mends them.
-                if (!property.CanWrite || property.Name == "IsDeleted" || property.Name == "RtmpConnectionId")
+                if (!property.CanWrite)
                     continue;
                 INotifyPropertyChanged target = (INotifyPropertyChanged)Activator.CreateInstance(type);
                 object value = property.PropertyType == typeof(string) ? "x" : Activator.CreateInstance(property.PropertyType);
 
                 List<string> names = Raised(target, () => property.SetValue(target, value));
 
-                if (names.Count > 0)
-                    Assert.Equal(property.Name, names[0]);
+                if (names.Count > 0 && names[0] != property.Name)
+                    wrong.Add(property.Name + " raises " + names[0]);
             }
+            Assert.Empty(wrong);
         }
 
         [Fact]

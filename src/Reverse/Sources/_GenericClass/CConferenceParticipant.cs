@@ -311,7 +311,7 @@ namespace Telvirex.TWS.GenericClass
             set
             {
                 _rtmpConnectionId = value;
-                RaisePropertyChanged("ConnectionId");
+                RaisePropertyChanged("RtmpConnectionId");
             }
         }
 
@@ -393,7 +393,7 @@ namespace Telvirex.TWS.GenericClass
             set
             {
                 _isDeleted = value;
-                RaisePropertyChanged("AutomateNumber");
+                RaisePropertyChanged("IsDeleted");
             }
         }
         
