@@ -24,13 +24,19 @@ namespace Telvirex.TWS.GenericClass
         {
             Release = false; 
             Answer = false; 
+            AnswerWithVideo = false;
             Hold = false; 
             UnHold = false; 
             Recover = false; 
             Transfer = false; 
             Swaphold = false; 
             Conference = false; 
+            DropConference = false;
+            HoldConference = false;
+            UnholdConference = false;
             Callback = false;
+            SingleStepTransfer = false;
+            DivertCall = false;
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using Telvirex.TWS.GenericClass;
 using TWS_Constants;
 using Xunit;
@@ -186,14 +187,19 @@ namespace TWS_CommonClass_SL.Tests
         }
 
         [Fact]
-        public void ResetClearsTheListedActions()
+        public void ResetClearsEveryAction()
         {
-            CCallAction action = new CCallAction { Release = true, Answer = true, Hold = true, UnHold = true, Recover = true,
-                                                   Transfer = true, Swaphold = true, Conference = true, Callback = true };
+            CCallAction action = new CCallAction();
+            foreach (PropertyInfo flag in typeof(CCallAction).GetProperties())
+            {
+                flag.SetValue(action, true);
+            }
             action.reset();
 
-            Assert.False(action.Release || action.Answer || action.Hold || action.UnHold || action.Recover ||
-                         action.Transfer || action.Swaphold || action.Conference || action.Callback);
+            foreach (PropertyInfo flag in typeof(CCallAction).GetProperties())
+            {
+                Assert.False((bool)flag.GetValue(action), flag.Name);
+            }
         }
     }
 }

@@ -25,7 +25,7 @@ namespace TWS_CommonClass_SL.Tests
         {
             CConferenceParticipant participant = new CConferenceParticipant();
             Assert.Equal(new[] { "PresenceTWS", "CanInvite", "CanCall" }, Raised(participant, () => participant.PresenceTWS = new CPresenceInfo()));
-            Assert.Equal(new[] { "IsConnected", "CanCall" }, Raised(participant, () => participant.IsConnected = true));
+            Assert.Equal(new[] { "IsConnected", "CanInvite", "CanCall" }, Raised(participant, () => participant.IsConnected = true));
 
             CApplicationSharing sharing = new CApplicationSharing();
             Assert.Equal(new[] { "IsStart", "IsNotStart" }, Raised(sharing, () => sharing.IsStart = true));

@@ -298,6 +298,7 @@ namespace Telvirex.TWS.GenericClass
             {
                 _isConnected = value;
                 RaisePropertyChanged("IsConnected");
+                RaisePropertyChanged("CanInvite");
                 RaisePropertyChanged("CanCall");
             }
         }
