@@ -18,7 +18,7 @@ namespace Telvirex.TWS.GenericClass
 		    int nbconnections = 0;
             if (cco != null && cco.m_Connections != null && cco.m_Connections.Length > 0)
             {
-			    for (int i=0; i < (int)cco.m_Connections.Length; i++)
+			    for (int i=0; i < cco.m_Connections.Length; i++)
 			    {
                     if (cco.m_Connections[i] != null)
                         nbconnections++;
@@ -33,7 +33,7 @@ namespace Telvirex.TWS.GenericClass
 
         if (cco != null && cco.m_Connections != null && cco.m_Connections.Length > 0)
         {
-            for (int i = 0; i < (int)cco.m_Connections.Length; i++)
+            for (int i = 0; i < cco.m_Connections.Length; i++)
             {
                 if (cco.m_Connections[i] != null && cco.m_Connections[i].m_currentState == state)
                 {
@@ -69,7 +69,7 @@ namespace Telvirex.TWS.GenericClass
                 }
 
 			    if (index == -1)
-			    for (int i=0; i<(int)cco.m_Connections.Length; i++)
+			    for (int i=0; i<cco.m_Connections.Length; i++)
 			    {
 				    if (cco.m_Connections[i] != null &&
                         cco.m_Connections[i].m_currentState != EConnectionState.kStateHeld &&
@@ -103,7 +103,7 @@ namespace Telvirex.TWS.GenericClass
         {
             for (int j = 0; j < ccos.Length; j++)
             {
-                if (ccos[j] != null && ccos[j].m_Connections != null && (int)ccos[j].m_Connections.Length > 0)
+                if (ccos[j] != null && ccos[j].m_Connections != null && ccos[j].m_Connections.Length > 0)
                 {
                     for (int i = 0; i < ccos[j].m_Connections.Length; i++)
                     {
@@ -171,7 +171,7 @@ namespace Telvirex.TWS.GenericClass
             }
             else if (cco.m_Connections.Length > 1)
             {
-			    for (int i=0; i<(int)cco.m_Connections.Length; i++)
+			    for (int i=0; i<cco.m_Connections.Length; i++)
 			    {
 				    if (cco.m_Connections[i] != null &&
 					    cco.m_Connections[i].m_currentState == EConnectionState.kStateHeld)
@@ -187,8 +187,7 @@ namespace Telvirex.TWS.GenericClass
  
     public static string GetActiveConnectionId(CGenericCCo cco)
     {
-        int index = -1;
-        index = GetIndexOfActiveConnection(cco);
+        int index = GetIndexOfActiveConnection(cco);
         if ( index>-1 && cco.m_Connections[index] != null)
             return cco.m_Connections[index].m_connectionId;
 
@@ -199,8 +198,7 @@ namespace Telvirex.TWS.GenericClass
     {
         EConnectionState eState = EConnectionState.kStateUnknown;
 
-        int index = -1;
-        index = GetIndexOfActiveConnection(cco);
+        int index = GetIndexOfActiveConnection(cco);
         if (index > -1 )
             eState = cco.m_Connections[index].m_currentState;
 
@@ -209,8 +207,7 @@ namespace Telvirex.TWS.GenericClass
 
     public static CGenericConnection GetActiveConnection(CGenericCCo cco)
     {
-        int index = -1;
-        index = GetIndexOfActiveConnection(cco);
+        int index = GetIndexOfActiveConnection(cco);
         if (index > -1)
             return cco.m_Connections[index];
 
@@ -219,8 +216,7 @@ namespace Telvirex.TWS.GenericClass
 
     public static CGenericConnection GetHeldConnection(CGenericCCo cco)
     {
-        int index = -1;
-        index = GetIndexOfHeldConnection(cco);
+        int index = GetIndexOfHeldConnection(cco);
         if (index > -1)
             return cco.m_Connections[index];
 
